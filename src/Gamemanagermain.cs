@@ -407,6 +407,8 @@ public class Gamemanagermain : MonoBehaviour
     public void onrateus()
     {
 
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.tellenex.airplane.flightsimulation");
+
     }
 
     /// <summary>

@@ -29,6 +29,7 @@ public class Mainmenu : MonoBehaviour
 
         quitpanel.SetActive(false);
         Time.timeScale = 1;
+        AudioListener.volume = 1;
         gameoneadd.SetActive(true);
     }
 
