@@ -34,9 +34,7 @@ public static class Host
         Engine.AddScene("Mainmenu", BuildMainmenu);
         Engine.AddScene("LevelsMenu", BuildLevelsMenu);
         Engine.AddScene("Level", BuildLevel);
-        Application.LoadLevel(0);
-        Engine.Frame(0, KeyCode.None, null);
-        Engine.Frame(0, KeyCode.None, null);
+        Act(KeyCode.None, () => Application.LoadLevel(0));
     }
 
     /// <summary>
@@ -74,10 +72,17 @@ public static class Host
                 Console.WriteLine(Usage);
                 return true;
         }
-        // The action's own frame, then the one in which a newly loaded scene starts and is drawn.
+        Act(key, input);
+        return !Engine.HasQuit;
+    }
+
+    /// <summary>
+    /// One user action: its own frame, then the one in which a newly loaded scene starts and is drawn.
+    /// </summary>
+    public static void Act(KeyCode key, Action input)
+    {
         Engine.Frame(0, key, input);
         Engine.Frame(0, KeyCode.None, null);
-        return !Engine.HasQuit;
     }
 
     /// <summary>

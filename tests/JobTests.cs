@@ -163,8 +163,7 @@ public class JobTests
     public void WithNoLevelPickedTimeWaitsForThePlayButton()
     {
         Type();
-        Engine.Frame(0, KeyCode.None, () => Application.LoadLevel(3));
-        Engine.Frame(0, KeyCode.None, null);
+        Host.Act(KeyCode.None, () => Application.LoadLevel(3));
         Type("wait 5");
         Assert.Equal(0, Time.timeScale);
         Assert.Equal("02:00", Timer);
