@@ -417,8 +417,8 @@ public class Gamemanagermain : MonoBehaviour
     /// </summary>
     public string GetTimeString(int timeTkn)
     {
-        int minutes = (int)timeTkn / 60;
-        int seconds = (int)timeTkn % 60;
+        int minutes = timeTkn / 60;
+        int seconds = timeTkn % 60;
 
 
         if (seconds < 10 && minutes < 10)
