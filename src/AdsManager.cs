@@ -50,22 +50,22 @@ public class AdsManager : MonoBehaviour
         Advertisement.Show("interstitial");
     }
 
-    public void LevelFailleddd()
+    public void LevelFailed()
     {
         ShowInterstitial();
     }
 
-    public void LevelPauseddd()
+    public void LevelPaused()
     {
         ShowInterstitial();
     }
 
-    public void LevelCompleteee()
+    public void LevelComplete()
     {
         ShowInterstitial();
     }
 
-    public void LevelQuittt()
+    public void LevelQuit()
     {
         ShowInterstitial();
     }

@@ -232,7 +232,7 @@ public class Gamemanagermain : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Removeads", 0) == 0)
         {
-            AdsManager.Instance.LevelFailleddd();
+            AdsManager.Instance.LevelFailed();
             AdsManager.Instance.nativeaddLarge();
             AdsManager.Instance.ShowBannerAtTopleft();
 
@@ -329,7 +329,7 @@ public class Gamemanagermain : MonoBehaviour
         pausepanel.SetActive(true);
         if (PlayerPrefs.GetInt("Removeads", 0) == 0)
         {
-            AdsManager.Instance.LevelPauseddd();
+            AdsManager.Instance.LevelPaused();
             AdsManager.Instance.ShowBannerAtTopleft();
             AdsManager.Instance.nativeaddLarge();
             
@@ -388,7 +388,7 @@ public class Gamemanagermain : MonoBehaviour
              AdsManager.Instance.nativeaddLarge();
              AdsManager.Instance.ShowBannerAtTopleft();
 
-            AdsManager.Instance.LevelCompleteee();
+            AdsManager.Instance.LevelComplete();
     }
        
          // Progress is stored per mode as "Unlocked1" or "Unlocked2" and only rises. Example:

@@ -73,7 +73,7 @@ public class Mainmenu : MonoBehaviour
             
             if (PlayerPrefs.GetInt("Removeads", 0) == 0)
             {
-                AdsManager.Instance.LevelQuittt();
+                AdsManager.Instance.LevelQuit();
             }
             quitpanel.SetActive(true);
         gameoneadd.SetActive(false);
