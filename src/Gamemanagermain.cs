@@ -88,7 +88,7 @@ public class Gamemanagermain : MonoBehaviour
     /// Guards the timer fail so onlevelfail fires once; without it the fail panel and ads would be
     /// requested every frame after zero.
     /// </summary>
-    private bool isadshow;
+    private bool istimeout;
     
 
 
@@ -269,7 +269,7 @@ public class Gamemanagermain : MonoBehaviour
 
         levelfailpanel.SetActive(false);
 
-        // Reloading the active scene resets timermain, isadshow and the panels to their scene
+        // Reloading the active scene resets timermain, istimeout and the panels to their scene
         // values; timeScale and volume are global, so they are restored here.
         Application.LoadLevel(Application.loadedLevel);
         AudioListener.volume = 1;
@@ -474,13 +474,13 @@ public class Gamemanagermain : MonoBehaviour
 
         // The time-out fail happens once per scene; ontimerstop pins the timer to 0 so the display
         // shows "00:00".
-        if (timermain <= 0 && isadshow == false)
+        if (timermain <= 0 && istimeout == false)
         {
             onlevelfail();
-            // Zeroed after onlevelfail so later frames see a non-positive value, and isadshow
+            // Zeroed after onlevelfail so later frames see a non-positive value, and istimeout
             // blocks them.
             ontimerstop();
-            isadshow = true;
+            istimeout = true;
         }
 
     }
