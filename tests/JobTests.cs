@@ -8,7 +8,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of shared/JOBS.md, then the rules that they rest on. Each test starts the game
+/// One test for each of the game's jobs, then the rules that they rest on. Each test starts the game
 /// afresh through the example host and drives it with typed lines.
 /// </summary>
 public class JobTests
